@@ -203,6 +203,7 @@ namespace FS9LibManager {
             this.sqlDeleteCommand1.CommandText = "DELETE FROM dbo.fs9_library_objects WHERE (objectID = @Original_objectID) AND (gu" +
     "id = @Original_guid OR @Original_guid IS NULL AND guid IS NULL) AND (modified = " +
     "@Original_modified OR @Original_modified IS NULL AND modified IS NULL)";
+            this.sqlDeleteCommand1.Connection = this.evneviaConnection;
             this.sqlDeleteCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_objectID", System.Data.SqlDbType.Int, 4, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "objectID", System.Data.DataRowVersion.Original, null));
             this.sqlDeleteCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_guid", System.Data.SqlDbType.VarChar, 32, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "guid", System.Data.DataRowVersion.Original, null));
             this.sqlDeleteCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_modified", System.Data.SqlDbType.DateTime, 4, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "modified", System.Data.DataRowVersion.Original, null));
@@ -215,6 +216,7 @@ namespace FS9LibManager {
     "@modified, @bglFile, @bglBits); SELECT objectID, objectName, guid, mdlFile, bmpF" +
     "ile, mdlBits, bmpBits, zipFile, zipBits, author, modified, bglFile, bglBits FROM" +
     " dbo.fs9_library_objects WHERE (objectID = @@IDENTITY)";
+            this.sqlInsertCommand1.Connection = this.evneviaConnection;
             this.sqlInsertCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@objectName", System.Data.SqlDbType.VarChar, 2147483647, "objectName"));
             this.sqlInsertCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@guid", System.Data.SqlDbType.VarChar, 32, "guid"));
             this.sqlInsertCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@mdlFile", System.Data.SqlDbType.VarChar, 2147483647, "mdlFile"));
@@ -233,11 +235,13 @@ namespace FS9LibManager {
             this.sqlSelectCommand1.CommandText = "SELECT objectID, objectName, guid, mdlFile, bmpFile, mdlBits, bmpBits, zipFile, " +
     "zipBits, author, modified, bglFile, bglBits FROM dbo.fs9_library_objects WHERE (" +
     "objectName LIKE @filter)";
+            this.sqlSelectCommand1.Connection = this.evneviaConnection;
             this.sqlSelectCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@filter", System.Data.SqlDbType.VarChar, 2147483647, "objectName"));
             // 
             // sqlUpdateCommand1
             // 
             this.sqlUpdateCommand1.CommandText = @"UPDATE dbo.fs9_library_objects SET objectName = @objectName, guid = @guid, mdlFile = @mdlFile, bmpFile = @bmpFile, mdlBits = @mdlBits, bmpBits = @bmpBits, zipFile = @zipFile, zipBits = @zipBits, author = @author, modified = @modified, bglFile = @bglFile, bglBits = @bglBits WHERE (objectID = @Original_objectID) AND (guid = @Original_guid OR @Original_guid IS NULL AND guid IS NULL) AND (modified = @Original_modified OR @Original_modified IS NULL AND modified IS NULL); SELECT objectID, objectName, guid, mdlFile, bmpFile, mdlBits, bmpBits, zipFile, zipBits, author, modified, bglFile, bglBits FROM dbo.fs9_library_objects WHERE (objectID = @objectID)";
+            this.sqlUpdateCommand1.Connection = this.evneviaConnection;
             this.sqlUpdateCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@objectName", System.Data.SqlDbType.VarChar, 2147483647, "objectName"));
             this.sqlUpdateCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@guid", System.Data.SqlDbType.VarChar, 32, "guid"));
             this.sqlUpdateCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@mdlFile", System.Data.SqlDbType.VarChar, 2147483647, "mdlFile"));
