@@ -109,6 +109,16 @@ namespace FS9LibManager.Tests
 		}
 
 		[Fact]
+		public void CtrlAltATogglesAdminModeAndReloadsTheDataSource()
+		{
+			FS9LibManagerForm form = Start();
+			AddObject("late");
+			Call(form, "FS9LibManagerForm_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.A));
+			Assert.True(Field<bool>(form, "_bAdmin"));
+			Assert.Equal("late", Rows(form)[0].objectName);
+		}
+
+		[Fact]
 		public void SaveWritesNewEditedAndDeletedRowsToTheDatabase()
 		{
 			AddObject("shed");
