@@ -24,11 +24,17 @@ namespace FS9LibManager.Tests
 
 		public LocalLibraryTests()
 		{
-			folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-			Directory.CreateDirectory(folder);
+			folder = NewLibraryFolder();
 			database = Path.Combine(folder, "dravatec.mdb");
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dravatec.mdb"), database);
+		}
+
+		// A new current folder that holds a copy of the built dravatec.mdb.
+		internal static string NewLibraryFolder()
+		{
+			string folder = SimpleZipTests.NewFolder();
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dravatec.mdb"), Path.Combine(folder, "dravatec.mdb"));
 			Environment.CurrentDirectory = folder;
+			return folder;
 		}
 
 		internal static object Sql(string file, string sql, params object[] values)

@@ -17,11 +17,7 @@ namespace FS9LibManager.Tests
 		[Fact]
 		public void InitializeDataSourceOneFillsTheDataSetFromTheServer()
 		{
-			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-			Directory.CreateDirectory(folder);
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dravatec.mdb"), Path.Combine(folder, "dravatec.mdb"));
-			Environment.CurrentDirectory = folder;
-			string store = Path.Combine(folder, "objectlibrary.db");
+			string store = Path.Combine(LocalLibraryTests.NewLibraryFolder(), "objectlibrary.db");
 			Process server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ObjectLibraryServer.exe") + "\" \"" + store + "\"") { UseShellExecute = false });
 			try
 			{

@@ -7,7 +7,7 @@ namespace FS9LibManager.Tests
 {
 	public class SimpleZipTests
 	{
-		private static string NewFolder()
+		internal static string NewFolder()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			Directory.CreateDirectory(folder);

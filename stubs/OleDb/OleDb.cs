@@ -188,14 +188,8 @@ namespace System.Data.OleDb
 
 		public override int ExecuteNonQuery()
 		{
-			try
-			{
-				return ToSqlite().ExecuteNonQuery();
-			}
-			catch (DbException e)
-			{
-				throw new OleDbException(e.Message, e);
-			}
+			using (DbDataReader reader = ExecuteDbDataReader(CommandBehavior.Default))
+				return reader.RecordsAffected;
 		}
 
 		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
