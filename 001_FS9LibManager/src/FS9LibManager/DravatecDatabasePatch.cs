@@ -19,13 +19,14 @@ namespace FS9LibManager
         private static bool CheckRegistryUpToDate()
         {
             // If the key is missing, the version stays "0.0" and the patch runs.
-            RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\Telratia Software\\FS9Database", true);
+            RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\Telratia Software\\FS9Database");
             string version = "0.0";
             if (key != null)
             {
                 // If the key exists but has no version value, this yields null, which never equals
                 // the latest version, so the patch runs.
                 version = (string)key.GetValue("version");
+                key.Close();
             }
             // A plain string match means any stored value other than "1.0", higher or lower,
             // triggers the patch again.
@@ -36,6 +37,7 @@ namespace FS9LibManager
         {
             RegistryKey key = Registry.LocalMachine.CreateSubKey("Software\\Telratia Software\\FS9Database");
             key.SetValue("version", _latestVersion);
+            key.Close();
         }
 
         /// <summary>
@@ -50,10 +52,11 @@ namespace FS9LibManager
             {
                 return;
             }
+            OleDbConnection connection = null;
             try
             {
                 string connectionString = "Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Registry Path=;Jet OLEDB:Database Locking Mode=1;Jet OLEDB:Database Password=;Data Source=\"" + database + "\";Password=;Jet OLEDB:Engine Type=5;Jet OLEDB:Global Bulk Transactions=1;Provider=\"Microsoft.Jet.OLEDB.4.0\";Jet OLEDB:System database=;Jet OLEDB:SFP=False;Extended Properties=;Mode=Share Deny None;Jet OLEDB:New Database Password=;Jet OLEDB:Create System Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;Jet OLEDB:Compact Without Replica Repair=False;User ID=Admin;Jet OLEDB:Encrypt Database=False";
-                OleDbConnection connection = new OleDbConnection(connectionString);
+                connection = new OleDbConnection(connectionString);
                 connection.Open();
                 DataSet dataSet = new DataSet();
                 OleDbDataAdapter adapter = new OleDbDataAdapter("select * from fs9_library_objects", connection);
@@ -95,6 +98,9 @@ namespace FS9LibManager
             }
             catch (Exception)
             {
+                // A failed patch still releases the database file.
+                if (connection != null)
+                    connection.Close();
             }
         }
     }
