@@ -929,7 +929,7 @@ namespace FS9LibManager {
 					// Convert It to a Byte[] Blob:
 					System.IO.MemoryStream jpegStream = new System.IO.MemoryStream();
 					thumbnailImage.Save(jpegStream, System.Drawing.Imaging.ImageFormat.Jpeg);
-					dr["bmpBits"] = jpegStream.GetBuffer();
+					dr["bmpBits"] = jpegStream.ToArray();
 					string bmpFile;
 					bmpFile = dr["objectName"].ToString();
 					dr[nameColumn] = bmpFile+".jpg";
@@ -992,8 +992,8 @@ namespace FS9LibManager {
 				string uuid = dr["guid"].ToString();
 				return uuid;
 			}
-			catch (Exception e){
-				return e.ToString();
+			catch (Exception){
+				return "";
 			}
 		}
 
@@ -1007,8 +1007,8 @@ namespace FS9LibManager {
 				string uuid = dr["mdlFile"].ToString();
 				return uuid;
 			}
-			catch (Exception e){
-				return e.ToString();
+			catch (Exception){
+				return "";
 			}
 		}
 
@@ -1022,8 +1022,8 @@ namespace FS9LibManager {
 				string uuid = dr["oglFile"].ToString();
 				return uuid;
 			}
-			catch (Exception e){
-				return e.ToString();
+			catch (Exception){
+				return "";
 			}
 		}
 
@@ -1052,8 +1052,8 @@ namespace FS9LibManager {
 				string name = dr["objectName"].ToString().Trim();
 				return name;
 			}
-			catch (Exception e){
-				return e.ToString();
+			catch (Exception){
+				return "";
 			}
 		}
 
@@ -1389,8 +1389,8 @@ namespace FS9LibManager {
             {
                 System.Xml.XmlTextReader xmlreader = new System.Xml.XmlTextReader(dlg.FileName);
                 xmlreader.XmlResolver = null;
-                libDataSet1.ReadXml(xmlreader, XmlReadMode.ReadSchema);
-                xmlreader.Close();
+                using (xmlreader)
+                    libDataSet1.ReadXml(xmlreader, XmlReadMode.ReadSchema);
             }
         }
 
@@ -1414,6 +1414,7 @@ namespace FS9LibManager {
             xmlreader.XmlResolver = null;
             string folder = Path.GetDirectoryName(filename);
 
+            using (xmlreader)
             while (xmlreader.Read())
             {
                 if (xmlreader.NodeType == System.Xml.XmlNodeType.Element)
