@@ -155,6 +155,17 @@ namespace FS9LibManager.Tests
 		}
 
 		[Fact]
+		public void SaveOnAnEmptyLibraryReloadsTheNewRowOnceUnderItsDatabaseID()
+		{
+			FS9LibManagerForm form = Start();
+			LibDataSet.fs9_library_objectsRow row = Rows(form).Newfs9_library_objectsRow();
+			row.objectName = "first";
+			Rows(form).Addfs9_library_objectsRow(row);
+			Call(form, "DataGridCommit");
+			Assert.Equal(Convert.ToInt32(Sql(database, "select objectID from fs9_library_objects")), ((LibDataSet.fs9_library_objectsRow)Assert.Single(Rows(form).Rows)).objectID);
+		}
+
+		[Fact]
 		public void CtrlVStoresTheClipboardImageAsTheRowsPicture()
 		{
 			AddObject("tower");

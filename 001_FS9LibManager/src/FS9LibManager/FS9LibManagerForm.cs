@@ -1285,6 +1285,7 @@ namespace FS9LibManager {
 			try
 			{
 				_currentDbDataAdapter.Update(gridDataView.Table.DataSet);
+				gridDataView.Table.DataSet.Clear();
 				_currentDbDataAdapter.Fill(gridDataView.Table.DataSet);
 			}
 			catch(System.InvalidOperationException IOE){
