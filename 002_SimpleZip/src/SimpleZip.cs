@@ -22,39 +22,46 @@ namespace SimpleZip
 			FileOutputStream fos = new FileOutputStream(zipFile);
 			ZipOutputStream zos = new ZipOutputStream(fos);
 
-			foreach(string file in inFiles)
+			try
 			{
-				String name = file;
-				FileInputStream fis = new FileInputStream(name);
+				foreach(string file in inFiles)
+				{
+					String name = file;
+					FileInputStream fis = new FileInputStream(name);
 
-				// Modifify Name
+					// Modifify Name
 
-				// Get The Base
-				string zippath = Path.GetDirectoryName(zipFile);
+					// Get The Base
+					string zippath = Path.GetDirectoryName(zipFile);
 
-				// Remove Base & Slashes
-				if (!string.IsNullOrEmpty(zippath))
-					name = name.Replace(zippath, "");
-				// Entry names must be relative. For zip C:\out\a.zip and file C:\out\sub\x.txt,
-				// removing the base gives "\sub\x.txt" and trimming gives "sub\x.txt".
-				name = name.TrimStart(slashes);
+					// Remove Base & Slashes
+					if (!string.IsNullOrEmpty(zippath))
+						name = name.Replace(zippath, "");
+					// Entry names must be relative. For zip C:\out\a.zip and file C:\out\sub\x.txt,
+					// removing the base gives "\sub\x.txt" and trimming gives "sub\x.txt".
+					name = name.TrimStart(slashes);
 
-				// Add ZIP Entry to output stream.
-				ZipEntry zi = new ZipEntry(name);
-				zos.putNextEntry(zi);
+					// Add ZIP Entry to output stream.
+					ZipEntry zi = new ZipEntry(name);
+					zos.putNextEntry(zi);
 
-				/* Write file to output stream */
-				sbyte[] buf = new sbyte[1024];
-				int len;
-				while ((len = fis.read(buf)) >= 0) {
-					zos.write(buf, 0, len);
+					/* Write file to output stream */
+					sbyte[] buf = new sbyte[1024];
+					int len;
+					while ((len = fis.read(buf)) >= 0) {
+						zos.write(buf, 0, len);
+					}
+
+					zos.closeEntry();
+					fis.close();
 				}
-
-				zos.closeEntry();
-				fis.close();
 			}
-			zos.close();
-			fos.close();
+			finally
+			{
+				// The zip is closed and released even when an input file fails.
+				zos.close();
+				fos.close();
+			}
 
 			// Output Reults
 			foreach(string file in inFiles)
@@ -70,10 +77,13 @@ namespace SimpleZip
 		{
 			char[] slashes = new char[2]{Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar} ;
 
+			FileInputStream fis = null;
+			ZipInputStream zis = null;
+			FileOutputStream fos = null;
 			try
 			{
-				FileInputStream fis = new FileInputStream(zipFile);
-				ZipInputStream zis = new ZipInputStream(fis);
+				fis = new FileInputStream(zipFile);
+				zis = new ZipInputStream(fis);
 
 				ZipEntry ze;
 
@@ -107,7 +117,7 @@ namespace SimpleZip
 						}
 
 						// Out File Stream
-						FileOutputStream fos = new FileOutputStream(newFile);
+						fos = new FileOutputStream(newFile);
 
 						/* Write file to output stream */
 						sbyte[] b = new sbyte[1024];
@@ -127,7 +137,14 @@ namespace SimpleZip
 			}
 			catch(Exception)
 			{
-				// Any failure during extraction is reported as false, not thrown.
+				// Any failure during extraction is reported as false, not thrown, once the
+				// streams that are open have been closed.
+				if (fos != null)
+					fos.close();
+				if (zis != null)
+					zis.close();
+				if (fis != null)
+					fis.close();
 				return false;
 			}
 			return true;
