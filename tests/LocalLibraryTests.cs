@@ -107,7 +107,7 @@ namespace FS9LibManager.Tests
 			AddObject("blue barrel");
 			FS9LibManagerForm form = Start();
 			Field<TextBox>(form, "txtFilter").Text = "crat";
-			Call(form, "button1_Click", null, EventArgs.Empty);
+			Call(form, "btnSearchLibrary_Click", null, EventArgs.Empty);
 			Assert.Equal("red crate", ((DataRow)Assert.Single(Rows(form).Rows))["objectName"]);
 
 			Call(form, "FS9LibManagerForm_Closing", null, new CancelEventArgs());

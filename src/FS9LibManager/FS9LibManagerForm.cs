@@ -174,7 +174,7 @@ namespace FS9LibManager {
             this.btnSearchLibrary.Size = new System.Drawing.Size(112, 24);
             this.btnSearchLibrary.TabIndex = 2;
             this.btnSearchLibrary.Text = "Search Library";
-            this.btnSearchLibrary.Click += new System.EventHandler(this.button1_Click);
+            this.btnSearchLibrary.Click += new System.EventHandler(this.btnSearchLibrary_Click);
             // 
             // sqlDataAdapter1
             // 
@@ -722,7 +722,7 @@ namespace FS9LibManager {
 			Application.Run(new FS9LibManagerForm());
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void btnSearchLibrary_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -1437,13 +1437,13 @@ namespace FS9LibManager {
                             DataManipHelper.DataManipHelper.LoadImageDataFromFile(imageFile, out myByte, out fileSize);
                             newRow.bmpBits = myByte;
                         }
-                        string textureCab = folder + Path.DirectorySeparatorChar + "textures.zip";
-                        if (File.Exists(textureCab))
+                        string textureZip = folder + Path.DirectorySeparatorChar + "textures.zip";
+                        if (File.Exists(textureZip))
                         {
                             newRow.zipFile = "textures.zip";
                             Byte[] myByte;
                             int fileSize;
-                            DataManipHelper.DataManipHelper.LoadImageDataFromFile(textureCab, out myByte, out fileSize);
+                            DataManipHelper.DataManipHelper.LoadImageDataFromFile(textureZip, out myByte, out fileSize);
                             newRow.zipBits = myByte;
                         }
 
