@@ -34,7 +34,7 @@ namespace DataManipHelper
             length = (int)inStream.Length;
             // A single Read call is relied on to fill the whole buffer and its return value is not
             // checked.
-            inStream.Read(imageData, 0, System.Convert.ToInt32(inStream.Length));
+            inStream.Read(imageData, 0, length);
             inStream.Close();
         }
     }

@@ -861,13 +861,10 @@ namespace FS9LibManager {
 		{
 			DataGridCell		aGridCell;
 			DataTable			aTable;
-			int					aRow;
-			int					aCol;
 			DataView			aDataView;
 			DataRow				thisRow = null;
 
 			aGridCell = dataGrid1.CurrentCell;
-			aRow = aGridCell.RowNumber;
 			aDataView = (DataView)dataGrid1.DataSource;
 			aTable = aDataView.Table;
 			thisRow = dataGrid1.CurrentDataRow;
@@ -929,10 +926,8 @@ namespace FS9LibManager {
 					// Convert It to a Byte[] Blob:
 					System.IO.MemoryStream jpegStream = new System.IO.MemoryStream();
 					thumbnailImage.Save(jpegStream, System.Drawing.Imaging.ImageFormat.Jpeg);
-					dr["bmpBits"] = jpegStream.ToArray();
-					string bmpFile;
-					bmpFile = dr["objectName"].ToString();
-					dr[nameColumn] = bmpFile+".jpg";
+					dr[bitsColumn] = jpegStream.ToArray();
+					dr[nameColumn] = dr["objectName"].ToString()+".jpg";
 				}
 			}
 			return true;
@@ -989,8 +984,7 @@ namespace FS9LibManager {
 
 				foundRows = libDataSet1.Tables[0].Select("objectID = "+objectID.ToString());
 				DataRow dr = foundRows[0];
-				string uuid = dr["guid"].ToString();
-				return uuid;
+				return dr["guid"].ToString();
 			}
 			catch (Exception){
 				return "";
@@ -1004,8 +998,7 @@ namespace FS9LibManager {
 
 				foundRows = libDataSet1.Tables[0].Select("objectID = "+objectID.ToString());
 				DataRow dr = foundRows[0];
-				string uuid = dr["mdlFile"].ToString();
-				return uuid;
+				return dr["mdlFile"].ToString();
 			}
 			catch (Exception){
 				return "";
@@ -1019,8 +1012,7 @@ namespace FS9LibManager {
 
 				foundRows = libDataSet1.Tables[0].Select("objectID = "+objectID.ToString());
 				DataRow dr = foundRows[0];
-				string uuid = dr["oglFile"].ToString();
-				return uuid;
+				return dr["oglFile"].ToString();
 			}
 			catch (Exception){
 				return "";
@@ -1034,8 +1026,7 @@ namespace FS9LibManager {
 
 				foundRows = libDataSet1.Tables[0].Select("objectName LIKE '"+(objectName == null ? "" : objectName.Replace("'", "''"))+"'");
 				DataRow dr = foundRows[0];
-				int ID = (int)dr["objectID"];
-				return ID;
+				return (int)dr["objectID"];
 			}
 			catch (Exception){
 				return -999;
@@ -1049,8 +1040,7 @@ namespace FS9LibManager {
 
 				foundRows = libDataSet1.Tables[0].Select("objectID = "+objectID.ToString());
 				DataRow dr = foundRows[0];
-				string name = dr["objectName"].ToString().Trim();
-				return name;
+				return dr["objectName"].ToString().Trim();
 			}
 			catch (Exception){
 				return "";
@@ -1083,17 +1073,8 @@ namespace FS9LibManager {
 
 		private void ViewSelectedImage ()
 		{
-			DataGridCell aGridCell;
-			DataTable aTable;
-			int aRow;
-			DataView aDataView;
-
 			try
 			{
-				aGridCell = dataGrid1.CurrentCell;
-				aRow = aGridCell.RowNumber;
-				aDataView = (DataView)dataGrid1.DataSource;
-				aTable = aDataView.Table;
 				DataRow thisRow;
 				thisRow = dataGrid1.CurrentDataRow;
 
@@ -1213,7 +1194,6 @@ namespace FS9LibManager {
 		private void DataGridDeleteEntry()
 		{
 			DataView aDataView = (DataView)dataGrid1.DataSource;
-			DataTable aTable = aDataView.Table;
 			DataRow dr = dataGrid1.CurrentDataRow;
 			if (MessageBox.Show("This operation cannot be undone.  " +
 				"Are you sure you wish to delete "+dr["objectName"].ToString().Trim() +"?", "Delete, Are you Sure?",
@@ -1348,8 +1328,7 @@ namespace FS9LibManager {
 
 				foundRows = libDataSet1.Tables[0].Select("objectID = "+objectID.ToString());
 				DataRow dr = foundRows[0];
-				float retVal = (float)dr["lifeScale"];
-				return retVal;
+				return (float)dr["lifeScale"];
 			}
 			catch (Exception) 
 			{
