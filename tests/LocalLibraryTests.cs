@@ -224,6 +224,10 @@ namespace FS9LibManager.Tests
 			Assert.Equal(new byte[] { 1, 2 }, Sql(database, "select bmpBits from fs9_library_objects where bmpFile = 'tower.jpg'"));
 			Assert.Equal(new byte[] { 3, 4 }, Sql(database, "select zipBits from fs9_library_objects where zipFile = 'textures.zip'"));
 			Assert.Equal(new byte[] { 5, 6 }, Sql(database, "select bglBits from fs9_library_objects where bglFile = 'tower.bgl'"));
+
+			Rows(form)[0].author = "me";
+			Call(form, "DataGridCommit");
+			Assert.Equal("me", Sql(database, "select author from fs9_library_objects where objectName = 'tower'"));
 		}
 
 		[Fact]

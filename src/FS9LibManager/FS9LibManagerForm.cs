@@ -1441,6 +1441,8 @@ namespace FS9LibManager {
             }
 
             oleDbDataAdapter1.Update(this.libDataSet1);
+            this.libDataSet1.Clear();
+            _currentDbDataAdapter.Fill(this.libDataSet1);
         }
 
         private void label2_Click(object sender, System.EventArgs e)
